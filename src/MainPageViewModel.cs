@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Threading.Tasks;
 using System.Windows.Input;
@@ -85,7 +86,8 @@ namespace CakeRecipes
 
         bool ApiCall()
         {
-            var d = new RecipeData();
+            // d starts with the list already shown, so a failed load keeps it.
+            var d = new RecipeData { RecipeList = new List<RecipeListDto>(RecipeList) };
             var recipieApi = new RecipieApi();
             // The result reaches the view model through d, passed by ref; status alone tells
             // success from failure.

@@ -95,6 +95,26 @@ namespace CakeRecipes.Tests
         }
 
         [Fact]
+        public void FailedLoadsKeepTheShownList()
+        {
+            Constants.RecipeApi = $"http://127.0.0.1:{FreePort()}/api/recipe/2";
+            var unreachable = StartList();
+            Assert.Empty(Names(unreachable));
+            Assert.False(((MainPageViewModel)unreachable.BindingContext).ApiResult);
+
+            Constants.RecipeApi = server.Prefixes.Single() + "api/recipe/2";
+            body = Body("Sponge");
+            var list = StartList();
+            body = "{}";
+            list.BeginRefresh();
+            WaitForRefresh(list);
+
+            Assert.False(list.IsRefreshing);
+            Assert.Equal(new[] { "Sponge" }, Names(list));
+            Assert.False(((MainPageViewModel)list.BindingContext).ApiResult);
+        }
+
+        [Fact]
         public void PullReloadsOnceWhilePending()
         {
             body = Body("Sponge");
