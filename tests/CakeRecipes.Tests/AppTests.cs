@@ -25,11 +25,13 @@ namespace CakeRecipes.Tests
             server.Prefixes.Add($"http://127.0.0.1:{port}/");
             server.Start();
             Serve();
-            Constants.RecipeApi = $"http://127.0.0.1:{port}/api/recipe/2";
+            Constants.RecipeApi = ServerApi;
             Platform.PlatformServices.Init();
         }
 
         public void Dispose() => server.Close();
+
+        string ServerApi => server.Prefixes.Single() + "api/recipe/2";
 
         static int FreePort()
         {
@@ -102,7 +104,7 @@ namespace CakeRecipes.Tests
             Assert.Empty(Names(unreachable));
             Assert.False(((MainPageViewModel)unreachable.BindingContext).ApiResult);
 
-            Constants.RecipeApi = server.Prefixes.Single() + "api/recipe/2";
+            Constants.RecipeApi = ServerApi;
             body = Body("Sponge");
             var list = StartList();
             body = "{}";
