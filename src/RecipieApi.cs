@@ -27,27 +27,31 @@ namespace CakeRecipes
 
             try
             {
-                var client = new HttpClient();
-                client.BaseAddress = new System.Uri(apiLink);
-                var response = client.GetAsync(client.BaseAddress).Result;
-                response.EnsureSuccessStatusCode();
-
-                var dataRetrieved = response.Content.ReadAsStringAsync().Result;
-
-                var surveys = JsonConvert.DeserializeObject<RecipeData>(dataRetrieved);
-
-                // Throws into the catch when RecipeList is missing from the JSON, so that case
-                // also yields false.
-                if (surveys.RecipeList.Count() != 0)
+                using (var client = new HttpClient())
                 {
-                    DataManipulation dm = new DataManipulation();
-                    var newData = dm.ValidateApiData(surveys.RecipeList);
+                    client.BaseAddress = new System.Uri(apiLink);
+                    using (var response = client.GetAsync(client.BaseAddress).Result)
+                    {
+                        response.EnsureSuccessStatusCode();
 
-                    // data is only written on success; on any failure the caller's object keeps
-                    // its previous list.
-                    data.RecipeList = newData;
+                        var dataRetrieved = response.Content.ReadAsStringAsync().Result;
 
-                    result = true;
+                        var surveys = JsonConvert.DeserializeObject<RecipeData>(dataRetrieved);
+
+                        // Throws into the catch when RecipeList is missing from the JSON, so that case
+                        // also yields false.
+                        if (surveys.RecipeList.Count() != 0)
+                        {
+                            DataManipulation dm = new DataManipulation();
+                            var newData = dm.ValidateApiData(surveys.RecipeList);
+
+                            // data is only written on success; on any failure the caller's object keeps
+                            // its previous list.
+                            data.RecipeList = newData;
+
+                            result = true;
+                        }
+                    }
                 }
             }
             catch (System.Exception ex)
