@@ -36,14 +36,14 @@ namespace CakeRecipes
 
                         var dataRetrieved = response.Content.ReadAsStringAsync().Result;
 
-                        var surveys = JsonConvert.DeserializeObject<RecipeData>(dataRetrieved);
+                        var recipeData = JsonConvert.DeserializeObject<RecipeData>(dataRetrieved);
 
                         // Throws into the catch when RecipeList is missing from the JSON, so that case
                         // also yields false.
-                        if (surveys.RecipeList.Count() != 0)
+                        if (recipeData.RecipeList.Count() != 0)
                         {
                             DataManipulation dm = new DataManipulation();
-                            var newData = dm.ValidateApiData(surveys.RecipeList);
+                            var newData = dm.ValidateApiData(recipeData.RecipeList);
 
                             // data is only written on success; on any failure the caller's object keeps
                             // its previous list.
