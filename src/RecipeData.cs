@@ -2,8 +2,6 @@ using System.Collections.Generic;
 
 namespace CakeRecipes
 {
-    using System.Collections.Generic;
-
     /// <summary>
     /// Deserialization target; RecipeList maps to the matching JSON property and is null when that
     /// property is absent.
